@@ -236,7 +236,7 @@ public class DiceRolling : MonoBehaviour
                                 break;
                             case 3:
 
-                                if (colour_controller.curr_dice_v + 1 == 2 || colour_controller.curr_dice_v + 1 == 11 || colour_controller.curr_dice_v + 1 == 21)
+                                if (colour_controller.curr_dice_v + 1 == 2 || colour_controller.curr_dice_v + 1 == 11 || colour_controller.curr_dice_v + 1 == 16 || colour_controller.curr_dice_v + 1 == 21)
                                 {
 
 

@@ -118,10 +118,8 @@ public class menu_manager : MonoBehaviour {
 		StoreandRetrive.player2= 0;
 		StoreandRetrive.player3= 0;
 		StoreandRetrive.player4= 0;
-		// Scores restart at 0 here but at 1 in TouchInput.Start, so matches after the first start
-		// one square lower.
-		StoreandRetrive._my_score = 0;
-		StoreandRetrive.p_my_score= 0;
+		StoreandRetrive._my_score = 1;
+		StoreandRetrive.p_my_score= 1;
 		changepanel = 6;
 
 		StoreandRetrive.SetBool("gamestart", true);

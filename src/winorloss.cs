@@ -13,11 +13,9 @@ public class winorloss : MonoBehaviour {
 			{	Debug.Log ("match tied");
 			StoreandRetrive.SetBool("gamestart", false);
 				return 4;}
-		// Only exactly 100 counts as a win; a total that jumps past 100 is not caught by this
-		// check.
-		if (StoreandRetrive._my_score == 100)
+		if (StoreandRetrive._my_score >= 100)
 		{		return 3;}
-		if (StoreandRetrive.p_my_score == 100) 
+		if (StoreandRetrive.p_my_score >= 100) 
 		{		return 2;}
 
 		if(StoreandRetrive.GetBool("p1") & StoreandRetrive.GetBool("p2"))

@@ -192,4 +192,34 @@ public class GameTests {
 		Play.Do("swipe 0 -6 3 4", "wait 1");
 		Assert.Same(face, Play.Get<SpriteRenderer>("dice").sprite);
 	}
+
+	[Fact]
+	public void ColoursLevelFifteenAdvancesToSixteenOnFaceThree () {
+		Play.Game(4, 1);
+		colour_controller.curr_dice_v = 15;
+		Play.Do("swipe 0 -6 3 4", "wait 2.1");
+		Assert.Equal("dice 3", Play.Get<SpriteRenderer>("dice").sprite.name);
+		Assert.Equal("16", Play.Text("p1score"));
+		Assert.Equal(5, colour_controller.player_life);
+	}
+
+	[Fact]
+	public void CricketNextMatchStartsBothScoresOnTheTokensFirstSquare () {
+		Play.Cricket(seed: 8);
+		StoreandRetrive._my_score = 97;
+		Play.Do("swipe 0 -6 0 4", "wait 7.1");
+		Assert.Equal(0f, Play.At("win_single").y);
+		Play.Do("click next_match", "click win_p_out", "wait 1", "swipe 0 -6 0 4", "wait 4");
+		Assert.Equal("India VS Packistan", Play.Text("mat_title"));
+		Assert.Equal(Play.Text("Mover.p1score"), Play.Text("t_u_s"));
+	}
+
+	[Fact]
+	public void CricketUserTotalPastHundredWinsTheMatch () {
+		Play.Cricket(seed: 4);
+		StoreandRetrive._my_score = 98;
+		Play.Do("swipe 0 -6 0 4", "wait 7.1");
+		Assert.Equal(0f, Play.At("win_single").y);
+		Assert.Equal(104, MainScense_Controller.match_one);
+	}
 }
