@@ -18,12 +18,11 @@ namespace UnityEngine {
 		static Action<int> build;
 		internal static int frame;
 		internal static int pending = -1;
-		internal static bool quit;
 		internal static Touch[] touches = new Touch[0];
 		internal static KeyCode[] keys = new KeyCode[0];
 
 		public static int loadedLevel { get; private set; }
-		public static bool quitting { get { return quit; } }
+		public static bool quitting { get; internal set; }
 		public static IEnumerable<GameObject> objects { get { return scene; } }
 
 		// Starts the game as the phone does: the clock at 0 and scene 0 loaded.
@@ -31,7 +30,7 @@ namespace UnityEngine {
 			build = buildScene;
 			frame = 0;
 			pending = -1;
-			quit = false;
+			quitting = false;
 			Load(0);
 		}
 

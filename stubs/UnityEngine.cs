@@ -97,7 +97,7 @@ namespace UnityEngine {
 
 	public static class Application {
 		public static void LoadLevel (int index) { Engine.pending = index; }
-		public static void Quit () { Engine.quit = true; }
+		public static void Quit () { Engine.quitting = true; }
 	}
 
 	public class GameObject {
