@@ -95,7 +95,7 @@ public class TouchInput : MonoBehaviour {
 					
 					}
 
-					if (touch.phase == TouchPhase.Ended && hitme) {
+					if (touch.phase == TouchPhase.Ended && hitme && !_dieRolled) {
 					
 						secondPressPos = new Vector2 (touch.position.x, touch.position.y);
 						//normalize
@@ -209,7 +209,6 @@ public class TouchInput : MonoBehaviour {
 					StartCoroutine(intervaltime());
 				}			
 			} else {
-				_dieRolled = false;
 				_totalTime = 0.0f;
 				_intervalTime = 0.0f;
 			}
@@ -241,5 +240,7 @@ public class TouchInput : MonoBehaviour {
 		StoreandRetrive.who_turn_no = winorloss.winorlosscheck();
 		StoreandRetrive.change_turn();
 		initmate.text = StoreandRetrive.who_turn;
+		// The die is thrown again only once the turn has passed.
+		_dieRolled = false;
 	}
 }

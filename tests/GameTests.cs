@@ -131,7 +131,10 @@ public class GameTests {
 		Play.Do("swipe 0 -6 0 4", "wait 2.1");
 		int score = int.Parse(Play.Text("t_u_s"));
 		Assert.InRange(score, 2, 7);
-		Play.Do("wait 1.8");
+		// A swipe while the turn has yet to pass throws nothing.
+		Sprite face = Play.Get<SpriteRenderer>("dic_p_u").sprite;
+		Play.Do("swipe 0 -6 0 4", "wait 1.8");
+		Assert.Same(face, Play.Get<SpriteRenderer>("dic_p_u").sprite);
 		Assert.Equal(score.ToString(), Play.Text("Mover.p1score"));
 		Assert.Equal(score - 1, Play.At("Mover").x, 0);
 	}
