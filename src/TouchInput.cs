@@ -58,12 +58,12 @@ public class TouchInput : MonoBehaviour {
 		_die.sprite = Dice[_curDie];
 		
 		initmate.text = StoreandRetrive.who_turn;
-		// Cleared so the computer's roll branch in FixedUpdate cannot fire until a finished user
+		// Cleared so the computer's roll branch in Update cannot fire until a finished user
 		// roll sets it again.
 		soundplay = false;
 	}
 
-	public void FixedUpdate()
+	public void Update()
 	{
 		// Runs once per new match: scores on screen go to "0" and the turn index is reset to 0
 		// before change_turn picks the first side.
@@ -135,7 +135,7 @@ public class TouchInput : MonoBehaviour {
 					dicemove.move_stop = false;
 					DieImage_Click ();
 						// Cleared right away so the computer rolls only once per turn even though
-						// FixedUpdate keeps running.
+						// Update keeps running.
 						soundplay = false;
 				
 				Debug.Log("looping");
