@@ -121,7 +121,8 @@ public class Mover : MonoBehaviour
         }
         else
         {
-            if (currentWaypoint.waitSeconds > 0)
+            // Not on the last step: the walk stops there, and a second toggle would undo the stop.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 // Pause then a delayed Pause: waits waitSeconds and resumes.
                 Pause();

@@ -107,7 +107,8 @@ public class P_mover : MonoBehaviour
         }
         else
         {
-            if (currentWaypoint.waitSeconds > 0)
+            // Not on the last step: the walk stops there, and a second toggle would undo the stop.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 Pause();
                 // Stops now and resumes after waitSeconds.

@@ -64,7 +64,8 @@ public class colour_mover : MonoBehaviour {
 			// within 0.1 units.
 			transform.position = Vector3.Lerp(currentPostion, destination, 0.028f);
 		} else {
-			if (currentWaypoint.waitSeconds > 0.0f) {
+			// Not on the last step: the move stops there, and a second toggle would undo the stop.
+			if (currentWaypoint.waitSeconds > 0.0f && number_of_move > 1) {
 				// Pauses now and unpauses after waitSeconds by calling the same toggle again.
 				Pause();
 				Invoke("Pause", currentWaypoint.waitSeconds);

@@ -142,13 +142,16 @@ public class GameTests {
 	[Fact]
 	public void CricketComputerTakesItsTurnAfterTheUsers () {
 		Play.Cricket();
+		// Squares with a wait, the last one too: the token stops on its last square all the same.
+		foreach (Waypoint square in Play.Get<P_mover>("P_mover").wayPoints) square.waitSeconds = 0.3f;
 		Play.Do("swipe 0 -6 0 4", "wait 4.1");
 		Assert.Equal("Player Turn", Play.Text("initmate"));
 		Play.Do("wait 2.1");
 		int score = int.Parse(Play.Text("t_p_s"));
 		Assert.InRange(score, 2, 7);
-		Play.Do("wait 2.1");
+		Play.Do("wait 3.5");
 		Assert.Equal(score.ToString(), Play.Text("P_mover.p1score"));
+		Assert.Equal(score - 1, Play.At("P_mover").x, 0);
 		Assert.Equal("Your Turn", Play.Text("initmate"));
 	}
 
@@ -173,11 +176,12 @@ public class GameTests {
 	[Fact]
 	public void ColoursThrowOnTheNextLevelsFaceAdvancesAndMovesThePiece () {
 		Play.Game(4, 6);
+		foreach (Waypoint square in Play.Get<colour_mover>("colour_mover").wayPoints) square.waitSeconds = 0.3f;
 		Play.Do("swipe 0 -6 3 4", "wait 2.1");
 		Assert.Equal("1", Play.Text("p1score"));
 		Assert.Equal(5, colour_controller.player_life);
-		Play.Do("wait 2");
-		Assert.Equal(1f, Play.At("colour_mover").x, 0);
+		Play.Do("wait 3");
+		Assert.InRange(Play.At("colour_mover").x, 0.9f, 1f);
 	}
 
 	[Fact]
