@@ -176,7 +176,7 @@ public class DiceRolling : MonoBehaviour
 
                         // Each face advances exactly one level: the next level number, curr_dice_v
                         // + 1, must be in that face's list. Example: at level 7 the next is 8,
-                        // which only face 0 accepts. Together the lists cover 1..23 once each.
+                        // which only face 0 accepts. Together the lists cover 1..25 once each.
                         switch (_curDie)//now dice rolled upside value is
                         {
                             case 0:
@@ -254,7 +254,7 @@ public class DiceRolling : MonoBehaviour
                             case 4:
 
                                
-                                if (colour_controller.curr_dice_v + 1 == 4 || colour_controller.curr_dice_v + 1 == 9 || colour_controller.curr_dice_v + 1 == 17)
+                                if (colour_controller.curr_dice_v + 1 == 4 || colour_controller.curr_dice_v + 1 == 9 || colour_controller.curr_dice_v + 1 == 17 || colour_controller.curr_dice_v + 1 == 24 || colour_controller.curr_dice_v + 1 == 25)
                                 {
 
 

@@ -211,6 +211,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ColoursLevelTwentyFiveIsReachedAndSavesTheBest () {
+		Play.Game(4, 3);
+		colour_controller.curr_dice_v = 24;
+		Play.Do("swipe 0 -6 3 4", "wait 2.1");
+		Assert.Equal("25", Play.Text("p1score"));
+		Assert.Equal(0, MainScense_Controller.colors_high);
+		Play.Do("swipe 0 -6 3 4", "wait 2.1");
+		Assert.Equal(25, MainScense_Controller.colors_high);
+	}
+
+	[Fact]
 	public void CricketNextMatchStartsBothScoresOnTheTokensFirstSquare () {
 		Play.Cricket(seed: 8);
 		StoreandRetrive._my_score = 97;
