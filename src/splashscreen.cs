@@ -25,8 +25,7 @@ public class splashscreen : MonoBehaviour {
 		//Alpha so should only update alpha
 		if (changeme)
 		{	
-			// Fade out from 1 to 0.45 over duration, counted from scene start, so it is already
-			// 3/7 done when it begins.
+			// Fade out from 1 to 0.45 over duration, counted from when it begins.
 			float t = (Time.time - startTime) / duration;
 			sprite.color = new Color (1f, 1f, 1f, Mathf.SmoothStep (maximum, minimum, t));
 		}
@@ -45,6 +44,7 @@ public class splashscreen : MonoBehaviour {
 	void fadout()
 	{
 		changeme = true;
+		startTime = Time.time;
 	}
 	void startme()
 	{

@@ -13,7 +13,7 @@ public class GameTests {
 		Play.Do("wait 1.1");
 		Assert.Equal(1f, Play.Get<SpriteRenderer>("logo").color.a, 3);
 		Play.Do("wait 2.8");
-		Assert.InRange(Play.Get<SpriteRenderer>("logo").color.a, 0.45f, 0.9f);
+		Assert.InRange(Play.Get<SpriteRenderer>("logo").color.a, 0.95f, 0.99f);
 		Assert.Equal(0, Engine.loadedLevel);
 		Play.Do("wait 0.2");
 		Assert.Equal(1, Engine.loadedLevel);
