@@ -166,7 +166,7 @@ public class TouchInput : MonoBehaviour {
 					//Flip the switch so the dice value is displayed
 					_isRolling = false;
 					_dieRolled = true;
-					int sdsf = 0;
+					int newTotal = 0;
 					dicemove.move_stop = true;
 					Debug.Log("die"+_curDie);
 					if(StoreandRetrive.who_turn.Equals("Your Turn"))
@@ -186,14 +186,14 @@ public class TouchInput : MonoBehaviour {
 						// redrawn.
 						if(StoreandRetrive.GetBool("p3"))
 						{
-							sdsf = StoreandRetrive.p_my_score + _curDie + 1;
+							newTotal = StoreandRetrive.p_my_score + _curDie + 1;
 							// No total above 67 is listed, so the loop ends once 6 is added to 62
 							// or more; below that it ends as soon as a free roll comes up.
-							while(sdsf == 3 || sdsf == 12 || sdsf == 18  || sdsf == 51 || sdsf == 59 || sdsf == 5 || sdsf == 48 || sdsf == 13 || sdsf == 28 || sdsf == 38 || sdsf == 67)
+							while(newTotal == 3 || newTotal == 12 || newTotal == 18  || newTotal == 51 || newTotal == 59 || newTotal == 5 || newTotal == 48 || newTotal == 13 || newTotal == 28 || newTotal == 38 || newTotal == 67)
 							{
 								user_dic_roll_out();
 								Debug.Log("change the dice value now");
-								sdsf = StoreandRetrive.p_my_score + _curDie + 1;
+								newTotal = StoreandRetrive.p_my_score + _curDie + 1;
 							}
 
 						}
