@@ -109,14 +109,14 @@ public class Mover : MonoBehaviour
 
     void MoveTowardsWaypoint()
     {
-        Vector3 distination = transform.position; ////current point
+        Vector3 currentPosition = transform.position;
         Vector3 waypointSpot = currentWaypoint.transform.position;//next 
 
         // Lerp by a quarter of the remaining gap each frame, so movement depends on frame rate and
         // slows near the target; 0.1 counts as arrived.
-        if (Vector3.Distance(distination, waypointSpot) > 0.1f)
+        if (Vector3.Distance(currentPosition, waypointSpot) > 0.1f)
         {
-            transform.position = Vector3.Lerp(distination, waypointSpot, 0.25f);
+            transform.position = Vector3.Lerp(currentPosition, waypointSpot, 0.25f);
 
         }
         else

@@ -52,9 +52,9 @@ public class colour_mover : MonoBehaviour {
 	}
 
 	void MoveTowardsWaypoint () {
-		Vector3 currentPostion = transform.position;
+		Vector3 currentPosition = transform.position;
 		Vector3 destination = currentWaypoint.transform.position;
-		if (Vector3.Distance(currentPostion, destination) > 0.1f) {
+		if (Vector3.Distance(currentPosition, destination) > 0.1f) {
 
 			if(number_of_move == 1)
 				{
@@ -62,7 +62,7 @@ public class colour_mover : MonoBehaviour {
 				}
 			// Each frame covers 2.8% of the remaining gap, easing in; a waypoint counts as reached
 			// within 0.1 units.
-			transform.position = Vector3.Lerp(currentPostion, destination, 0.028f);
+			transform.position = Vector3.Lerp(currentPosition, destination, 0.028f);
 		} else {
 			// Not on the last step: the move stops there, and a second toggle would undo the stop.
 			if (currentWaypoint.waitSeconds > 0.0f && number_of_move > 1) {
