@@ -88,8 +88,8 @@ public class Mover : MonoBehaviour
             currentWaypoint = wayPoints[0];
             playerselec = 0;
 
-            p1score.text = 0.ToString();
-            p2score.text = 0.ToString();
+            p1score.text = "0";
+            p2score.text = "0";
             p1_c_change.color = Color.white;
             StoreandRetrive.SetBool("p1", false);
             p2_c_change.color = Color.white;
@@ -185,7 +185,7 @@ public class Mover : MonoBehaviour
                     // The first batsman's score is the square reached.
                     StoreandRetrive.player1 = currentIndex;
                     
-                        p1score.text = (currentIndex).ToString();
+                        p1score.text = currentIndex.ToString();
                     if (yesorno(currentIndex))
                     {
 

@@ -78,8 +78,8 @@ public class P_mover : MonoBehaviour
              currentWaypoint = wayPoints[0];
             playersele = 0;
 
-            p1score.text = 0.ToString();
-            p2score.text = 0.ToString();
+            p1score.text = "0";
+            p2score.text = "0";
             p1_c_change.color = Color.white;
             StoreandRetrive.SetBool("p3", false);
             p2_c_change.color = Color.white;
@@ -170,7 +170,7 @@ public class P_mover : MonoBehaviour
                 case 0:
                     StoreandRetrive.player3 = currentIndex;
                     
-                        p1score.text = (currentIndex).ToString();
+                        p1score.text = currentIndex.ToString();
                     if (yesorno(currentIndex))
                     {
 

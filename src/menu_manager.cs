@@ -358,8 +358,8 @@ public class menu_manager : MonoBehaviour {
 			break;
 		}
 		// Both result messages are built now from the match title, before any game is played.
-		winmsg.text = mat_title.text.ToString()+"\n"+StoreandRetrive.user_team+" Won The Match";
-		loss_msg.text = mat_title.text.ToString()+"\n"+StoreandRetrive.user_team+" Loss The Match";
+		winmsg.text = mat_title.text+"\n"+StoreandRetrive.user_team+" Won The Match";
+		loss_msg.text = mat_title.text+"\n"+StoreandRetrive.user_team+" Loss The Match";
 
 	}
 
