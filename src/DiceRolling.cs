@@ -11,7 +11,7 @@ public class DiceRolling : MonoBehaviour
   private Vector2 firstPressPos;
     private Vector2 secondPressPos;
     private Vector2 currentSwipe;
-    private int cout = 0;
+    private int stepCount = 0;
 	public Sprite[] Dice;
 	public float movespeed = 150f;
 	bool _isRolling;
@@ -346,7 +346,7 @@ public class DiceRolling : MonoBehaviour
       // the force, so motion stays slow and mostly follows the latest push.
       if (move_true == true )
       {
-           if(cout <35)
+           if(stepCount <35)
             {
                 rigidbody.isKinematic = false;
                 rigidbody.AddForce(cur_dir * (50 + level_manager.rollspeed));
@@ -357,7 +357,7 @@ public class DiceRolling : MonoBehaviour
 
             }
             
-            cout++;
+            stepCount++;
 
       }
         
@@ -368,7 +368,7 @@ public class DiceRolling : MonoBehaviour
         {
             move_true = false;
             rigidbody.isKinematic = true;
-            cout = 0;
+            stepCount = 0;
             
         }
     }

@@ -9,7 +9,7 @@ public class dicemove : MonoBehaviour
 	public bool m = true;
 	public static bool move_true = false;
 	
-	private int cout =0;
+	private int stepCount =0;
 	public static bool move_stop;
 	public static Vector2 cur_dir;
 
@@ -17,7 +17,7 @@ public class dicemove : MonoBehaviour
 	{if(move_true){ 
 		// Force is added for only rollspeed physics steps per throw; later steps only count up
 		// until move_stop.
-		if(cout < level_manager.rollspeed)
+		if(stepCount < level_manager.rollspeed)
 		{
 				rigidbody.isKinematic = false;
 				rigidbody.AddForce(cur_dir*250);	
@@ -27,14 +27,14 @@ public class dicemove : MonoBehaviour
 
 		}	
 
-		cout ++;
+		stepCount ++;
 	}
 		if(move_stop)
 		{
 			// Stopping makes the body kinematic and resets the step count for the next throw.
 			move_true = false;
 			rigidbody.isKinematic = true;
-			cout = 0;
+			stepCount = 0;
 		}
 	}
 }
