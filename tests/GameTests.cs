@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, each played through the example's scenes as a user would.
+// The game played through the example's scenes as a user would.
 public class GameTests {
 	[Fact]
 	public void SplashFadesThenLoadsTheMainMenuAtFourSeconds () {

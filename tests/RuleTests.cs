@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules that the cricket jobs rest on.
+// The rules that the cricket game rests on.
 public class RuleTests {
 	[Theory]
 	[InlineData(0, false, false, 10, 20, 1)]
